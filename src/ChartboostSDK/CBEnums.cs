@@ -1,0 +1,28 @@
+namespace ChartboostSDK
+{
+    public enum CBClickError
+    {
+        UriInvalid,
+        UriUnrecognized,
+        AgeGateFailure,
+        Internal
+    }
+	
+	/// <summary>
+	/// Numbering starts at 1, so no member has the default value 0.
+	/// </summary>
+	public enum CBLevelType{
+		HIGHEST_LEVEL_REACHED =1,
+		CURRENT_AREA =2,
+		CHARACTER_LEVEL =3,
+		OTHER_SEQUENTIAL =4,
+		OTHER_NONSEQUENTIAL =5
+	}
+	
+	public enum CBStatusBarBehavior{
+		Ignore,
+		RespectButtons,
+		Respect
+	}
+
+}

@@ -1,0 +1,17 @@
+#if UNITY_ANDROID || UNITY_IOS
+using System;
+
+using GoogleMobileAds.Api;
+
+namespace GoogleMobileAds.Common
+{
+    public interface IAdLoaderClient
+    {
+        event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+
+        event EventHandler<CustomNativeEventArgs> OnCustomNativeTemplateAdLoaded;
+
+        void LoadAd(AdRequest request);
+    }
+}
+#endif

@@ -1,0 +1,10 @@
+#if UNITY_ANDROID || UNITY_IOS
+
+namespace GoogleMobileAds.Common
+{
+    public interface IMobileAdsClient
+    {
+        void Initialize(string appId);
+    }
+}
+#endif

@@ -1,0 +1,23 @@
+using UnityEngine;
+using UnityEngine.Advertisements;
+
+public class UnityAdsRewardedButton : MonoBehaviour {
+
+    public string zoneId;
+    public int rewardQty = 250;
+
+    // Use this for initialization
+    void Start () {
+
+    }
+
+    void OnGUI ()
+    {
+        // Empty text is turned into null before the IsReady query.
+        if (string.IsNullOrEmpty(zoneId))
+            zoneId = null;
+
+        Rect buttonRect = new Rect(10, 10, 250, 200);
+        string buttonText = Advertisement.IsReady(zoneId) ? "Show Ad" : "Waiting...";
+    }
+}
