@@ -1,0 +1,61 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class AdsTestSceneTests
+{
+    static string[] InAdsTestScene(params string[] commands)
+    {
+        return Play.Replies(Play.Run(new[] { "wait 1.3", "send MainMenu LoadAdsTestSceneWithLoadingScreen", "wait 0.1" }.Concat(commands).ToArray())).Skip(3).ToArray();
+    }
+
+    [Fact]
+    public void EachGameEventAndNetworkButtonShowsItsAd()
+    {
+        string[] replies = InAdsTestScene("send AdsTest ShowBackToMainMenuAd", "send AdsTest ShowGameCompleteAd", "send AdsTest ShowGameFailAd",
+            "send AdsTest ShowAdmobIntestetial", "send AdsTest ShowChartboost", "send AdsTest ShowUnityAds", "send AdsTest ShowBanner", "send AdsTest ShowAllAds");
+        Assert.Contains("Chartboost shows an interstitial at Default", replies[0]);
+        Assert.Contains("AdMob interstitial shown", replies[1]);
+        Assert.Contains("Unity Ads shows a video", replies[2]);
+        Assert.Contains("AdMob interstitial shown", replies[3]);
+        Assert.Contains("Chartboost shows an interstitial at Default", replies[4]);
+        Assert.Contains("Unity Ads shows a video", replies[5]);
+        Assert.Contains("AdMob banner shown at Top", replies[6]);
+        string all = replies[7];
+        Assert.True(all.IndexOf("AdMob interstitial shown") < all.IndexOf("Chartboost shows") && all.IndexOf("Chartboost shows") < all.IndexOf("Unity Ads shows"), all);
+    }
+
+    [Fact]
+    public void ToggleTestReadsIndexOrFlagAndSimpleTogglesSelectOneAtATime()
+    {
+        string[] replies = InAdsTestScene("send ToggleTest TogglePressed 2", "send ToggleTest TogglePressed true", "look", "send Toggle3 ChangeToggle", "look");
+        Assert.Contains("Pressed2", replies[0]);
+        Assert.Contains("PressedTrue", replies[1]);
+        Assert.Contains("Toggle1 sprite selected", replies[2]);
+        Assert.Contains("Toggle3 sprite selected", replies[4]);
+        Assert.Equal(1, Play.Count(replies[4], "sprite selected"));
+    }
+
+    [Fact]
+    public void ChartboostRunsThroughOneCBAndroidAndItsBridgeAcrossScenes()
+    {
+        string output = Play.Run("wait 1.3", "send MainMenu LoadAdsTestSceneWithLoadingScreen", "wait 0.1", "send AdsTest ShowChartboost", "send AdsTest ShowChartboost", "look");
+        Assert.Equal(1, Play.Count(output, "Initializing CBAndroid object"));
+        Assert.Contains("CB-Android: [CBAndroid.cs->ChartboostControllerGameObject] -> Showing interstitial at location \"Default\"", output);
+        // Auto-caching, set at the start, caches the next ad as soon as one is shown.
+        Assert.Contains("Chartboost shows an interstitial at Default after loading it", output);
+        Assert.Contains("Chartboost shows an interstitial at Default from the cache", output);
+        Assert.Contains("ChartboostControllerGameObject", Play.Looks(output)[0]);
+    }
+
+    [Fact]
+    public void MarkerGroupFindsAndKeepsItsRect()
+    {
+        GameObject markers = new GameObject("MarkerGroup");
+        RectTransform rect = markers.AddComponent<RectTransform>();
+        MarkerGroup group = markers.AddComponent<MarkerGroup>();
+        Assert.Same(rect, group.MarkerGroupRect);
+        Object.Destroy(rect);
+        Assert.Same(rect, group.MarkerGroupRect);
+    }
+}
