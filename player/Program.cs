@@ -59,6 +59,15 @@ static class Program
                     break;
                 Trigger(words[0] == "enter" ? "OnTriggerEnter" : "OnTriggerExit", arg);
                 return true;
+            case "gui":
+                if (arg == null)
+                    break;
+                Engine.GuiTap = string.Join(" ", words.Skip(1));
+                Engine.Frame();
+                if (Engine.GuiTap != null)
+                    Console.WriteLine("no OnGUI button " + Engine.GuiTap);
+                Engine.GuiTap = null;
+                return false;
             case "look":
                 Look();
                 return true;
@@ -67,7 +76,7 @@ static class Program
                     Console.WriteLine(p.Key + " = " + p.Value);
                 return true;
         }
-        Console.WriteLine("bad command: " + string.Join(" ", words) + " (wait SECONDS, key NAME, send OBJECT METHOD [VALUE], enter OBJECT, exit OBJECT, look, prefs)");
+        Console.WriteLine("bad command: " + string.Join(" ", words) + " (wait SECONDS, key NAME, send OBJECT METHOD [VALUE], gui LABEL, enter OBJECT, exit OBJECT, look, prefs)");
         return true;
     }
 
@@ -148,5 +157,7 @@ static class Program
                 line += " sprite " + sprite.sprite.name;
             Console.WriteLine(line);
         }
+        foreach (string button in Engine.GuiButtons)
+            Console.WriteLine("  button \"" + button + "\"");
     }
 }

@@ -52,7 +52,7 @@ public class AdCallingTest : MonoBehaviour {
 	
 	public void HideBanner()
 	{
-		
+		AdsInitializerMainScript.bannerView.Hide();
 	}
 
 	/// <summary>

@@ -19,5 +19,17 @@ public class UnityAdsRewardedButton : MonoBehaviour {
 
         Rect buttonRect = new Rect(10, 10, 250, 200);
         string buttonText = Advertisement.IsReady(zoneId) ? "Show Ad" : "Waiting...";
+        ShowOptions options = new ShowOptions();
+        options.resultCallback = HandleShowResult;
+
+        if (GUI.Button(buttonRect, buttonText) && Advertisement.IsReady(zoneId))
+            Advertisement.Show(zoneId, options);
+    }
+
+    // Only an ad watched to the end earns the reward, added to the game's coin total.
+    void HandleShowResult(ShowResult result)
+    {
+        if (result == ShowResult.Finished)
+            PlayerPrefs.SetInt("BusTotalCoins", PlayerPrefs.GetInt("BusTotalCoins") + rewardQty);
     }
 }

@@ -1,7 +1,21 @@
 // Stand-in for the Unity Ads SDK (UnityEngine.Advertisements): no network; it keeps the
 // initialised and ready state and says on the output what it shows.
+using System;
+
 namespace UnityEngine.Advertisements
 {
+    public enum ShowResult
+    {
+        Failed,
+        Skipped,
+        Finished
+    }
+
+    public class ShowOptions
+    {
+        public Action<ShowResult> resultCallback;
+    }
+
     public static class Advertisement
     {
         public static bool isSupported { get { return true; } }
@@ -19,10 +33,14 @@ namespace UnityEngine.Advertisements
             return isInitialized;
         }
 
-        public static void Show(string zoneId = null)
+        /// <summary>The stand-in's video always plays to the end.</summary>
+        public static void Show(string zoneId = null, ShowOptions options = null)
         {
-            if (IsReady(zoneId))
-                Debug.Log("Unity Ads shows a video" + (zoneId == null ? "" : " in zone " + zoneId));
+            if (!IsReady(zoneId))
+                return;
+            Debug.Log("Unity Ads shows a video" + (zoneId == null ? "" : " in zone " + zoneId));
+            if (options != null && options.resultCallback != null)
+                options.resultCallback(ShowResult.Finished);
         }
     }
 }

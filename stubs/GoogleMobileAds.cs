@@ -36,6 +36,8 @@ namespace GoogleMobileAds.Api
             if (loaded)
                 Debug.Log("AdMob banner shown at " + position);
         }
+
+        public void Hide() { Debug.Log("AdMob banner hidden"); }
     }
 
     public class InterstitialAd

@@ -26,6 +26,21 @@ public class AdsTestSceneTests
     }
 
     [Fact]
+    public void HideBannerHidesTheAdMobBanner()
+    {
+        Assert.Contains("AdMob banner hidden", InAdsTestScene("send AdsTest HideBanner")[0]);
+    }
+
+    [Fact]
+    public void RewardedButtonShowsAnAdAndAddsItsCoinsToTheTotal()
+    {
+        string[] replies = InAdsTestScene("look", "gui Show Ad", "gui Show Ad", "prefs");
+        Assert.Contains("button \"Show Ad\"", replies[0]);
+        Assert.Contains("Unity Ads shows a video", replies[1]);
+        Assert.Contains("BusTotalCoins = 500", replies[3]);
+    }
+
+    [Fact]
     public void ToggleTestReadsIndexOrFlagAndSimpleTogglesSelectOneAtATime()
     {
         string[] replies = InAdsTestScene("send ToggleTest TogglePressed 2", "send ToggleTest TogglePressed true", "look", "send Toggle3 ChangeToggle", "look");

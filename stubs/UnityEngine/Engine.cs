@@ -24,6 +24,9 @@ namespace UnityEngine
         internal static readonly List<Invocation> invokes = new List<Invocation>();
         internal static readonly List<KeyValuePair<float, Object>> destroys = new List<KeyValuePair<float, Object>>();
         internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
+        /// <summary>The OnGUI buttons drawn in the last frame, and the one the player taps next.</summary>
+        public static readonly List<string> GuiButtons = new List<string>();
+        public static string GuiTap;
         internal static bool building;
         internal static float now;
         static string pendingScene;
@@ -92,6 +95,7 @@ namespace UnityEngine
                 else
                     invokes.Remove(next);
             }
+            GuiButtons.Clear();
             Run("OnGUI", b => b.started);
             foreach (KeyValuePair<float, Object> d in destroys.Where(d => d.Key <= now).ToArray())
             {
@@ -102,6 +106,19 @@ namespace UnityEngine
             keysDown.Clear();
             if (pendingScene != null)
                 Load(pendingScene);
+        }
+    }
+
+    public static class GUI
+    {
+        /// <summary>Draws a button; true in the frame that the player taps it.</summary>
+        public static bool Button(Rect position, string text)
+        {
+            Engine.GuiButtons.Add(text);
+            if (Engine.GuiTap != text)
+                return false;
+            Engine.GuiTap = null;
+            return true;
         }
     }
 
