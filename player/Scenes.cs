@@ -72,6 +72,7 @@ static class Scenes
     {
         GameObject screen = Obj("LevelSelection");
         screen.AddComponent<SelectionScreenBackHandler>();
+        screen.AddComponent<SelectionScreenHandler>();
     }
 
     static void TruckGamePlay()
@@ -208,6 +209,7 @@ static class Scenes
                 tasks.tMesh = Obj("TaskBoard", level).AddComponent<TextMesh>();
                 tasks.SoundEffect = new AudioClip("typing");
                 tasks.speed = 10f;
+                tasks.ShouldReturnHomeToComplete = i == 5;
                 tasks.Tasks = new[] {
                     new TaskText { taskText = "Drive into the safari park.", AutoCompleteOnFinish = true, AnimalsTokill = new TaskAnimal[0] },
                     new TaskText { taskText = "Hunt 2 wolves.", AnimalsTokill = new[] { new TaskAnimal { Name = AnimalName.Wolf, MinToKill = 2 } } },

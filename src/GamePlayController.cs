@@ -243,6 +243,12 @@ public class GamePlayController : MonoBehaviour {
 				RickShaws [i].SetActive (true);
 				SelectedRickShaw = RickShaws [i];
 				MapController.SendMessage ("initMap",SelectedRickShaw.transform);
+				if (isCargoAuto) {
+					maxtarget = SelectedRickShaw.transform.GetChildCount ();
+					currenttarget = maxtarget;
+					targetController.SetActive (true);
+					TargetText.text = currenttarget + " / " + maxtarget;
+				}
 				if (!isFreeMode) {
 					SelectedRickShaw.transform.position = SelectedLevelInfo.VehiclePosition.transform.position;
 					SelectedRickShaw.transform.rotation = SelectedLevelInfo.VehiclePosition.transform.rotation;
@@ -497,7 +503,7 @@ public class GamePlayController : MonoBehaviour {
 			GameSounds.ButtonAudioSource.Play ();
 		}
 		Time.timeScale = 1f;
-		Application.LoadLevel ("ZMainMenu");
+		Application.LoadLevel ("MainMenu");
 		AdsInitializerMainScript.showChartBoostInterstitial();
 		Debug.Log ("showing ShowBackToMainMenuScreenAddNonStatic add.");
 

@@ -14,6 +14,14 @@ public class MainMenuHandler : MonoBehaviour {
     {
         MASHApplication.LoadLevel("AdsTestScene");
     }
+
+	/// <summary>
+	/// Routes through the loading scene, which then opens LevelSelection.
+	/// </summary>
+	public void LoadLevelSelectionWithLoadingScreen()
+    {
+        MASHApplication.LoadLevel("LevelSelection");
+    }
 	
 	
 	

@@ -138,8 +138,8 @@ public class TaskDictator : MonoBehaviour {
 				isAllComplete = false;
 			}
 		}
-		if (isAllComplete) {
-			
+		if (isAllComplete && !ShouldReturnHomeToComplete) {
+			controller.JeepGameCompleted ();
 		}
 
 
@@ -154,7 +154,7 @@ public class TaskDictator : MonoBehaviour {
 			}
 		}
 		if (isAllComplete) {
-			
+			controller.JeepGameCompleted ();
 		}
 	}
 

@@ -40,7 +40,7 @@ static class Play
     /// <summary>What each command printed, the command first, in the order they were typed.</summary>
     public static string[] Replies(string output)
     {
-        return ("\n" + output).Split("\n> ").Skip(1).ToArray();
+        return ("\n" + output).Split("\n> ").Skip(1).Select(reply => reply + "\n").ToArray();
     }
 
     /// <summary>The screens that each `look` printed.</summary>
