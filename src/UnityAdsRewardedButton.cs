@@ -19,11 +19,13 @@ public class UnityAdsRewardedButton : MonoBehaviour {
 
         Rect buttonRect = new Rect(10, 10, 250, 200);
         string buttonText = Advertisement.IsReady(zoneId) ? "Show Ad" : "Waiting...";
-        ShowOptions options = new ShowOptions();
-        options.resultCallback = HandleShowResult;
 
         if (GUI.Button(buttonRect, buttonText) && Advertisement.IsReady(zoneId))
+        {
+            ShowOptions options = new ShowOptions();
+            options.resultCallback = HandleShowResult;
             Advertisement.Show(zoneId, options);
+        }
     }
 
     // Only an ad watched to the end earns the reward, added to the game's coin total.

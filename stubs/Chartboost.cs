@@ -30,7 +30,6 @@ namespace ChartboostSDK
     public static class Chartboost
     {
         static CBPlatform platform;
-        static string mediation;
 
         // Created the first time it is called, with the bridge beside it; it survives scene loads.
         static CBPlatform Platform
@@ -51,8 +50,7 @@ namespace ChartboostSDK
 
         public static void setMediation(CBMediation mediator, string version)
         {
-            mediation = mediator + " " + version;
-            Debug.Log("Chartboost mediation set to " + mediation);
+            Debug.Log("Chartboost mediation set to " + mediator + " " + version);
         }
 
         public static void showInterstitial(CBLocation location) { Platform.ShowInterstitial(location.ToString()); }

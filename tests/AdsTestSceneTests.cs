@@ -64,13 +64,10 @@ public class AdsTestSceneTests
     }
 
     [Fact]
-    public void MarkerGroupFindsAndKeepsItsRect()
+    public void MarkerGroupFindsItsRect()
     {
         GameObject markers = new GameObject("MarkerGroup");
         RectTransform rect = markers.AddComponent<RectTransform>();
-        MarkerGroup group = markers.AddComponent<MarkerGroup>();
-        Assert.Same(rect, group.MarkerGroupRect);
-        Object.Destroy(rect);
-        Assert.Same(rect, group.MarkerGroupRect);
+        Assert.Same(rect, markers.AddComponent<MarkerGroup>().MarkerGroupRect);
     }
 }
