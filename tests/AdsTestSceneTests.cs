@@ -4,9 +4,11 @@ using Xunit;
 
 public class AdsTestSceneTests
 {
+    static readonly string[] ToAdsTestScene = { "wait 1.3", "send MainMenu LoadAdsTestSceneWithLoadingScreen", "wait 0.1" };
+
     static string[] InAdsTestScene(params string[] commands)
     {
-        return Play.Replies(Play.Run(new[] { "wait 1.3", "send MainMenu LoadAdsTestSceneWithLoadingScreen", "wait 0.1" }.Concat(commands).ToArray())).Skip(3).ToArray();
+        return Play.Replies(Play.Run(ToAdsTestScene.Concat(commands).ToArray())).Skip(ToAdsTestScene.Length).ToArray();
     }
 
     [Fact]
@@ -54,7 +56,7 @@ public class AdsTestSceneTests
     [Fact]
     public void ChartboostRunsThroughOneCBAndroidAndItsBridgeAcrossScenes()
     {
-        string output = Play.Run("wait 1.3", "send MainMenu LoadAdsTestSceneWithLoadingScreen", "wait 0.1", "send AdsTest ShowChartboost", "send AdsTest ShowChartboost", "look");
+        string output = Play.Run(ToAdsTestScene.Concat(new[] { "send AdsTest ShowChartboost", "send AdsTest ShowChartboost", "look" }).ToArray());
         Assert.Equal(1, Play.Count(output, "Initializing CBAndroid object"));
         Assert.Contains("CB-Android: [CBAndroid.cs->ChartboostControllerGameObject] -> Showing interstitial at location \"Default\"", output);
         // Auto-caching, set at the start, caches the next ad as soon as one is shown.
