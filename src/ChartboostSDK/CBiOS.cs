@@ -179,7 +179,7 @@ namespace ChartboostSDK
 		public void cb_SetGameLevel (int value)
 		{
 			LogMessage( "cb_SetGameLevel" );
-			cbSetUserLevelStringFor (value.ToString(), 3);
+			cbSetGameLevel (value);
 		}
 
 		public void cb_SetUserId (string value)
