@@ -325,8 +325,8 @@ public class GamePlayController : MonoBehaviour {
 		void MangingStars(){
 			string playerPref = "Star"+LevelNo;
 
-			float curr = (float)currenttarget;
-			float max = (float) maxtarget;
+			float curr = currenttarget;
+			float max = maxtarget;
 
 			float percent = (curr/max) *100;
 
@@ -367,9 +367,8 @@ public class GamePlayController : MonoBehaviour {
 
 	void FinalGameComplete() {
 		lockFrom = PlayerPrefs.GetInt ("lockFrom");
-		int temp = LevelNo;
-		Debug.Log ("LevelNo " + temp);
-		if (lockFrom <= temp && temp < 9) {
+		Debug.Log ("LevelNo " + LevelNo);
+		if (lockFrom <= LevelNo && LevelNo < 9) {
 			lockFrom++;
 			PlayerPrefs.SetInt ("lockFrom", lockFrom);
 			Debug.Log ("lockFrom ++ ");

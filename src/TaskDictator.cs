@@ -169,7 +169,6 @@ public class TaskDictator : MonoBehaviour {
 
 			}
 			if (Tasks [i].AnimalsTokill != null) {
-				bool innerIsCompleted = true;
 				for (int j = 0; j < Tasks [i].AnimalsTokill.Length; j++) {
 					CompanyAnimalsToKill += Tasks [i].AnimalsTokill [j].MinToKill;
 					CompanyAnimalsKilled += Tasks [i].AnimalsTokill [j].CurrentKilled;
@@ -195,8 +194,7 @@ public class TaskDictator : MonoBehaviour {
 
 		string task = Tasks [CurrentTask].taskText;
 		if (CharacterInd <= task.Length) {
-			char[] temp = task.ToCharArray (0, CharacterInd);
-			CurrentTaskString = new string (temp);
+			CurrentTaskString = new string (task.ToCharArray (0, CharacterInd));
 			tMesh.text = CurrentTaskString + "_";
 		}
 		else {

@@ -24,13 +24,10 @@ public class Timer : MonoBehaviour {
 	{
 		System.TimeSpan timeSpan = System.TimeSpan.FromSeconds(time);
 
-		string formated = null;
-			formated = string.Format("{0:D2}:{1:D2}:{2:D2}", 
+		return string.Format("{0:D2}:{1:D2}:{2:D2}", 
 				timeSpan.Hours, 
 				timeSpan.Minutes, 
 				timeSpan.Seconds);
-
-		return formated;
 	}
 
 	public void StopTimer(){
