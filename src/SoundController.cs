@@ -25,12 +25,12 @@ public class SoundController : MonoBehaviour {
 	}
 
 	public AudioSource CreateAudioSource (AudioClip clip,GameObject gameObject){
-		AudioSource oldaudioSource = gameObject.AddComponent<AudioSource>(); 
-		oldaudioSource.clip = clip;
-		oldaudioSource.playOnAwake = false;
-		oldaudioSource.loop = false;
-		oldaudioSource.rolloffMode = AudioRolloffMode.Linear;
-		oldaudioSource.Stop ();
-		return oldaudioSource;
+		AudioSource audioSource = gameObject.AddComponent<AudioSource>(); 
+		audioSource.clip = clip;
+		audioSource.playOnAwake = false;
+		audioSource.loop = false;
+		audioSource.rolloffMode = AudioRolloffMode.Linear;
+		audioSource.Stop ();
+		return audioSource;
 	}
 }

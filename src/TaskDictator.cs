@@ -159,8 +159,8 @@ public class TaskDictator : MonoBehaviour {
 	}
 
 	void TestIsLastAnimalToKill(){
-		int CompanyAnimalsToKill =0;
-		int CompanyAnimalsKilled = 0;
+		int TotalAnimalsToKill =0;
+		int TotalAnimalsKilled = 0;
 
 		int Completed = 0;
 		for (int i = 0; i < Tasks.Length; i++) {
@@ -170,14 +170,14 @@ public class TaskDictator : MonoBehaviour {
 			}
 			if (Tasks [i].AnimalsTokill != null) {
 				for (int j = 0; j < Tasks [i].AnimalsTokill.Length; j++) {
-					CompanyAnimalsToKill += Tasks [i].AnimalsTokill [j].MinToKill;
-					CompanyAnimalsKilled += Tasks [i].AnimalsTokill [j].CurrentKilled;
+					TotalAnimalsToKill += Tasks [i].AnimalsTokill [j].MinToKill;
+					TotalAnimalsKilled += Tasks [i].AnimalsTokill [j].CurrentKilled;
 				}
 			}
 		}
-		Debug.Log ("Animals Are " + CompanyAnimalsToKill + " out of " + CompanyAnimalsKilled + " Are Killed | Tasks are " + Tasks.Length + " Out of " + Completed + " Are Completed");
+		Debug.Log ("Animals Are " + TotalAnimalsToKill + " out of " + TotalAnimalsKilled + " Are Killed | Tasks are " + Tasks.Length + " Out of " + Completed + " Are Completed");
 
-		if (CompanyAnimalsKilled == CompanyAnimalsToKill - 1 && Completed == Tasks.Length-1) {
+		if (TotalAnimalsKilled == TotalAnimalsToKill - 1 && Completed == Tasks.Length-1) {
 			isLastAnimalToKill = true;
 
 
