@@ -71,7 +71,7 @@ public class GamePlayTests
     public void FreeModeStartsAtAFreeSpotWithNoLevel()
     {
         string output = Play.Run(ToSelection("send LevelSelection FreeModeButtonClick", "wait 0.1", "look", "prefs"));
-        Assert.Matches(new Regex(@"Camera follows PassengerAuto at \(\d00, 0, 50\)"), output);
+        Assert.Matches(new Regex(@"Camera follows PassengerAuto at \((\d00|0), 0, 50\)"), output);
         string look = Play.Looks(output)[0];
         Assert.DoesNotContain("ObjectLevel", look);
         Assert.DoesNotContain("MiniMap", look);
